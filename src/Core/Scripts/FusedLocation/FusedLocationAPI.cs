@@ -1,0 +1,79 @@
+using System;
+using System.Globalization;
+using UnityEngine;
+
+
+namespace FusedLocation.Core {
+
+    public class FusedLocationAPI : MonoBehaviour
+    {
+        #region Default
+
+        private static AndroidJavaObject _activity;
+        private static Action<FusedLocationResult> _callback;
+        private static AndroidJavaClass _ajc;
+        private static AndroidJavaObject _ajo;
+        private static NumberFormatInfo _numberFormat;
+        private static bool _isInit;
+
+        private static AndroidJavaObject Activity
+        {
+            get
+            {
+                if (_activity == null)
+                {
+                    _ajc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+                    _ajo = _ajc.GetStatic<AndroidJavaObject>("currentActivity");
+                    _activity = new AndroidJavaObject("ru.symerio.fusedlocation.ProviderAPI");
+                }
+                return _activity;
+            }
+        }
+
+        #endregion
+
+        private static void CreateGO()
+        {
+            _numberFormat = new CultureInfo("en-US").NumberFormat;
+
+            var instance = new GameObject("FusedLocationAPI").AddComponent<FusedLocationAPI>();
+        }
+
+        public static void StartService(int interval, int fastestInterval, string locationPermissionDenied, string permissionRequiredToast,
+            string permissionRationaleLocation)
+        {
+            if (!_isInit)
+            {
+                CreateGO();
+                _isInit = true;
+            }
+
+            Activity.CallStatic("startService", _ajo, interval, fastestInterval, locationPermissionDenied,
+                permissionRequiredToast, permissionRationaleLocation);
+        }
+
+        public static void StopService()
+        {
+            Activity.CallStatic("stopService", _ajo);
+        }
+
+        public static void GetLocation(Action<FusedLocationResult> callback)
+        {
+            _callback = callback;
+            Activity.CallStatic("getLocation");
+        }
+
+        public static void SetPriority(FusedLocationPriority priority)
+        {
+            Activity.CallStatic("setPriority", _ajo, (int)priority);
+        }
+
+        public void GetLocationFromJava(string parameters)
+        {
+            Debug.Log(parameters);
+            var splitted = parameters.Split(':');
+            _callback?.Invoke(new FusedLocationResult(double.Parse(splitted[0], _numberFormat), double.Parse(splitted[1], _numberFormat),
+                bool.Parse(splitted[2])));
+        }
+    }
+}
