@@ -1,4 +1,4 @@
-// Plays Unity's part for the demo scene: loads Demo, presses Start, prints the label, presses Stop.
+// Plays Unity's part for the demo scene.
 using System;
 using System.Globalization;
 using System.Reflection;

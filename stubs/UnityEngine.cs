@@ -8,6 +8,7 @@ namespace UnityEngine
 {
     public class MonoBehaviour
     {
+        public static void DontDestroyOnLoad(object target) { }
     }
 
     public class SerializeField : Attribute

@@ -37,6 +37,7 @@ namespace FusedLocation.Core {
             _numberFormat = new CultureInfo("en-US").NumberFormat;
 
             var instance = new GameObject("FusedLocationAPI").AddComponent<FusedLocationAPI>();
+            DontDestroyOnLoad(instance);
         }
 
         public static void StartService(int interval, int fastestInterval, string locationPermissionDenied, string permissionRequiredToast,
