@@ -9,24 +9,24 @@ namespace FusedLocation.Core {
     {
         #region Default
 
-        private static AndroidJavaObject _activity;
+        private static AndroidJavaObject _provider;
         private static Action<FusedLocationResult> _callback;
         private static AndroidJavaClass _ajc;
         private static AndroidJavaObject _ajo;
         private static NumberFormatInfo _numberFormat;
         private static bool _isInit;
 
-        private static AndroidJavaObject Activity
+        private static AndroidJavaObject Provider
         {
             get
             {
-                if (_activity == null)
+                if (_provider == null)
                 {
                     _ajc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
                     _ajo = _ajc.GetStatic<AndroidJavaObject>("currentActivity");
-                    _activity = new AndroidJavaObject("ru.symerio.fusedlocation.ProviderAPI");
+                    _provider = new AndroidJavaObject("ru.symerio.fusedlocation.ProviderAPI");
                 }
-                return _activity;
+                return _provider;
             }
         }
 
@@ -49,24 +49,24 @@ namespace FusedLocation.Core {
                 _isInit = true;
             }
 
-            Activity.CallStatic("startService", _ajo, interval, fastestInterval, locationPermissionDenied,
+            Provider.CallStatic("startService", _ajo, interval, fastestInterval, locationPermissionDenied,
                 permissionRequiredToast, permissionRationaleLocation);
         }
 
         public static void StopService()
         {
-            Activity.CallStatic("stopService", _ajo);
+            Provider.CallStatic("stopService", _ajo);
         }
 
         public static void GetLocation(Action<FusedLocationResult> callback)
         {
             _callback = callback;
-            Activity.CallStatic("getLocation");
+            Provider.CallStatic("getLocation");
         }
 
         public static void SetPriority(FusedLocationPriority priority)
         {
-            Activity.CallStatic("setPriority", _ajo, (int)priority);
+            Provider.CallStatic("setPriority", _ajo, (int)priority);
         }
 
         public void GetLocationFromJava(string parameters)
