@@ -12,7 +12,7 @@ namespace FusedLocation.Core {
         private static AndroidJavaObject _provider;
         private static Action<FusedLocationResult> _callback;
         private static AndroidJavaClass _ajc;
-        private static AndroidJavaObject _ajo;
+        private static AndroidJavaObject _activity;
         private static NumberFormatInfo _numberFormat;
         private static bool _isInit;
 
@@ -23,7 +23,7 @@ namespace FusedLocation.Core {
                 if (_provider == null)
                 {
                     _ajc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-                    _ajo = _ajc.GetStatic<AndroidJavaObject>("currentActivity");
+                    _activity = _ajc.GetStatic<AndroidJavaObject>("currentActivity");
                     _provider = new AndroidJavaObject("ru.symerio.fusedlocation.ProviderAPI");
                 }
                 return _provider;
@@ -49,13 +49,13 @@ namespace FusedLocation.Core {
                 _isInit = true;
             }
 
-            Provider.CallStatic("startService", _ajo, interval, fastestInterval, locationPermissionDenied,
+            Provider.CallStatic("startService", _activity, interval, fastestInterval, locationPermissionDenied,
                 permissionRequiredToast, permissionRationaleLocation);
         }
 
         public static void StopService()
         {
-            Provider.CallStatic("stopService", _ajo);
+            Provider.CallStatic("stopService", _activity);
         }
 
         public static void GetLocation(Action<FusedLocationResult> callback)
@@ -66,7 +66,7 @@ namespace FusedLocation.Core {
 
         public static void SetPriority(FusedLocationPriority priority)
         {
-            Provider.CallStatic("setPriority", _ajo, (int)priority);
+            Provider.CallStatic("setPriority", _activity, (int)priority);
         }
 
         public void GetLocationFromJava(string parameters)
